@@ -1075,7 +1075,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
     /// The key comes from GetKeyImpl, so case numbers must follow the order of knownTypes. If no
     /// case matches, the default branch writes nothing and does not report an error.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
         switch (key)
         {
@@ -1094,7 +1094,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
     /// The value is the existing instance to merge into, or null to create one. Keys must follow
     /// the order of knownTypes, and an unmatched key returns null.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         switch (key)
         {

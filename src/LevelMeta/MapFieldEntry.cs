@@ -1,0 +1,10 @@
+using ProtoBuf;
+
+namespace Caravan.Meta.LevelMeta
+{
+    public class MapFieldEntry : Extensible
+    {
+        public string key { get; set; }
+        public string value { get; set; }
+    }
+}
