@@ -31,9 +31,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     {
         // Only the exact type is accepted. A subclass would lose any fields it adds, because only
         // this type's fields are written, so the subtype throws instead.
-        if (((object)(obj)).GetType() != typeof(CellMetaData))
+        if (obj.GetType() != typeof(CellMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(CellMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(CellMetaData), obj.GetType());
         }
         {
             global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1 = obj.TiledObject;
@@ -134,9 +134,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(GoalMetaData obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(GoalMetaData))
+        if (obj.GetType() != typeof(GoalMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(GoalMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(GoalMetaData), obj.GetType());
         }
         {
             string  tmp = obj.Name;
@@ -200,9 +200,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(GroupMetaData obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(GroupMetaData))
+        if (obj.GetType() != typeof(GroupMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(GroupMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(GroupMetaData), obj.GetType());
         }
         {
             string  tmp = obj.Name;
@@ -478,9 +478,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(LevelMetaData obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(LevelMetaData))
+        if (obj.GetType() != typeof(LevelMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(LevelMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(LevelMetaData), obj.GetType());
         }
         {
             string  tmp = obj.Name;
@@ -798,9 +798,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(MapFieldEntry obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(MapFieldEntry))
+        if (obj.GetType() != typeof(MapFieldEntry))
         {
-            ThrowUnexpectedSubtype(typeof(MapFieldEntry), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(MapFieldEntry), obj.GetType());
         }
         {
             // The key and value are written only when not null. A missing one stays at the
@@ -869,9 +869,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(TiledObjectMetaData obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(TiledObjectMetaData))
+        if (obj.GetType() != typeof(TiledObjectMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(TiledObjectMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(TiledObjectMetaData), obj.GetType());
         }
         {
             // Id and Ratio are always written, so a zero is explicit on the wire.
@@ -966,9 +966,9 @@ public sealed class LevelDataMetaSerializer : TypeModel
     }
     static void Write(TutorialMetaData obj, ProtoWriter dest)
     {
-        if (((object)(obj)).GetType() != typeof(TutorialMetaData))
+        if (obj.GetType() != typeof(TutorialMetaData))
         {
-            ThrowUnexpectedSubtype(typeof(TutorialMetaData), ((object)(obj)).GetType());
+            ThrowUnexpectedSubtype(typeof(TutorialMetaData), obj.GetType());
         }
         {
             // Level is always written, even when it is 0.
