@@ -260,7 +260,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             int  tmp = obj.DropInterval;
             // A DropInterval of 0 is omitted and relies on the property's default when read back.
             // UseForDrop below follows the same rule.
-            if (System.Collections.Generic.EqualityComparer<int>.Default.Equals(tmp, default(int)) == false)
+            if (tmp != default(int))
             {
                 ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
@@ -281,7 +281,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
         }
         {
             int  tmp = obj.UseForDrop;
-            if (System.Collections.Generic.EqualityComparer<int>.Default.Equals(tmp, default(int)) == false)
+            if (tmp != default(int))
             {
                 ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(tmp, dest);
