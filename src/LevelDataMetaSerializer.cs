@@ -86,31 +86,27 @@ public sealed class LevelDataMetaSerializer : TypeModel
                         ProtoReader.NoteObject(single = new CellMetaData(), source);
                     }
                     global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1 = single.TiledObject;
-                    global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1b;
                     var tokenId1 = ProtoReader.StartSubItem(source);
                     // The current TiledObject is passed in, so a second occurrence of field 1
                     // merges into the existing object instead of replacing it.
-                    tmp1b = Read(tmp1, source);
+                    tmp1 = Read(tmp1, source);
                     ProtoReader.EndSubItem(tokenId1, source);
-                    global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1e = tmp1b;
                     // A null result leaves the current value in place.
-                    if (tmp1e != null) { single.TiledObject = tmp1e; }
+                    if (tmp1 != null) { single.TiledObject = tmp1; }
                     continue;
                 case 2:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new CellMetaData(), source);
                     }
-                    int  tmp2 = source.ReadInt32();
-                    single.BubbleCount = tmp2;
+                    single.BubbleCount = source.ReadInt32();
                     continue;
                 case 3:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new CellMetaData(), source);
                     }
-                    int tmp3  = source.ReadInt32();
-                    single.CellItemId = tmp3;
+                    single.CellItemId = source.ReadInt32();
                     continue;
                 default:
                     if (single == null)
@@ -179,8 +175,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GoalMetaData(), source);
                     }
-                    int  tmp2 = source.ReadInt32();
-                    single.Count = tmp2;
+                    single.Count = source.ReadInt32();
                     continue;
                 default:
                     if (single == null)
@@ -322,24 +317,21 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    int  tmp2 = source.ReadInt32();
-                    single.Ratio = tmp2;
+                    single.Ratio = source.ReadInt32();
                     continue;
                 case 3:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    bool tmp3 = source.ReadBoolean();
-                    single.ConditionAndIsUsed = tmp3;
+                    single.ConditionAndIsUsed = source.ReadBoolean();
                     continue;
                 case 4:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    int  tmp4 = source.ReadInt32();
-                    single.GeneratePerTurn = tmp4;
+                    single.GeneratePerTurn = source.ReadInt32();
                     continue;
                 case 5:
                     if (single == null)
@@ -361,15 +353,12 @@ public sealed class LevelDataMetaSerializer : TypeModel
         				// here, and non-consecutive entries re-enter the switch and are appended
         				// to the same list.
         				do {
-					        List<global::Caravan.Meta.LevelMeta.TiledObjectMetaData> tmp5c = tmp5;
-        					global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp5d;
         					var tokenId5 = ProtoReader.StartSubItem(source);
         					// Null is passed so each element is a fresh instance instead of
         					// merging into a previous one.
-        					tmp5d = Read((global::Caravan.Meta.LevelMeta.TiledObjectMetaData)null, source);
+        					global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp5d = Read((global::Caravan.Meta.LevelMeta.TiledObjectMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId5, source);
-        					global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp5a = tmp5d;
-					        tmp5c.Add(tmp5a);
+					        tmp5.Add(tmp5d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -388,13 +377,10 @@ public sealed class LevelDataMetaSerializer : TypeModel
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
-					        List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp6c = tmp6;
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp6d;
         					var tokenId6 = ProtoReader.StartSubItem(source);
-        					tmp6d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
+        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp6d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
         					ProtoReader.EndSubItem(tokenId6, source);
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp6a = tmp6d;
-					        tmp6c.Add(tmp6a);
+					        tmp6.Add(tmp6d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -403,8 +389,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    int tmp7 = source.ReadInt32();
-                    single.DropInterval = tmp7;
+                    single.DropInterval = source.ReadInt32();
                     continue;
                 case 8:
                     if (single == null)
@@ -446,8 +431,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    int tmp9 = source.ReadInt32();
-                    single.UseForDrop = tmp9;
+                    single.UseForDrop = source.ReadInt32();
                     continue;
                 case 10:
                     if (single == null)
@@ -611,24 +595,21 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    int tmp2 = source.ReadInt32();
-                    single.Width = tmp2;
+                    single.Width = source.ReadInt32();
                     continue;
                 case 3:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    int  tmp3 = source.ReadInt32();
-                    single.Height = tmp3;
+                    single.Height = source.ReadInt32();
                     continue;
                 case 4:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    int  tmp4 = source.ReadInt32();
-                    single.MoveCount = tmp4;
+                    single.MoveCount = source.ReadInt32();
                     continue;
                 case 5:
                     if (single == null)
@@ -645,13 +626,10 @@ public sealed class LevelDataMetaSerializer : TypeModel
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
-					        List<global::Caravan.Meta.LevelMeta.GoalMetaData> tmp5c = tmp5;
-        					global::Caravan.Meta.LevelMeta.GoalMetaData tmp5d;
         					var tokenId5 = ProtoReader.StartSubItem(source);
-        					tmp5d = Read((global::Caravan.Meta.LevelMeta.GoalMetaData)null, source);
+        					global::Caravan.Meta.LevelMeta.GoalMetaData tmp5d = Read((global::Caravan.Meta.LevelMeta.GoalMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId5, source);
-        					global::Caravan.Meta.LevelMeta.GoalMetaData tmp5a = tmp5d;
-					        tmp5c.Add(tmp5a);
+					        tmp5.Add(tmp5d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -670,13 +648,10 @@ public sealed class LevelDataMetaSerializer : TypeModel
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
-					        List<global::Caravan.Meta.LevelMeta.CellMetaData> tmp6c = tmp6;
-        					global::Caravan.Meta.LevelMeta.CellMetaData tmp6d;
         					var tokenId6 = ProtoReader.StartSubItem(source);
-        					tmp6d = Read((global::Caravan.Meta.LevelMeta.CellMetaData)null, source);
+        					global::Caravan.Meta.LevelMeta.CellMetaData tmp6d = Read((global::Caravan.Meta.LevelMeta.CellMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId6, source);
-        					global::Caravan.Meta.LevelMeta.CellMetaData tmp6a = tmp6d;
-					        tmp6c.Add(tmp6a);
+					        tmp6.Add(tmp6d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -695,13 +670,10 @@ public sealed class LevelDataMetaSerializer : TypeModel
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
-					        List<global::Caravan.Meta.LevelMeta.GroupMetaData> tmp7c = tmp7;
-        					global::Caravan.Meta.LevelMeta.GroupMetaData tmp7d;
         					var tokenId7 = ProtoReader.StartSubItem(source);
-        					tmp7d = Read((global::Caravan.Meta.LevelMeta.GroupMetaData)null, source);
+        					global::Caravan.Meta.LevelMeta.GroupMetaData tmp7d = Read((global::Caravan.Meta.LevelMeta.GroupMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId7, source);
-        					global::Caravan.Meta.LevelMeta.GroupMetaData tmp7a = tmp7d;
-					        tmp7c.Add(tmp7a);
+					        tmp7.Add(tmp7d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -741,14 +713,12 @@ public sealed class LevelDataMetaSerializer : TypeModel
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
                     global::Caravan.Meta.LevelMeta.TutorialMetaData tmp9 = single.Tutorial;
-                    global::Caravan.Meta.LevelMeta.TutorialMetaData tmp9b;
                     var tokenId9 = ProtoReader.StartSubItem(source);
                     // The existing Tutorial is passed in, so a repeated field 9 merges into it.
-                    tmp9b = Read(tmp9, source);
+                    tmp9 = Read(tmp9, source);
                     ProtoReader.EndSubItem(tokenId9, source);
-                    global::Caravan.Meta.LevelMeta.TutorialMetaData tmp9e = tmp9b;
                     // A null result leaves any existing Tutorial untouched.
-                    if (tmp9e != null) { single.Tutorial = tmp9e; }
+                    if (tmp9 != null) { single.Tutorial = tmp9; }
                     continue;
                 case 10:
                     if (single == null)
@@ -912,16 +882,14 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new TiledObjectMetaData(), source);
                     }
-                    int tmp1 = source.ReadInt32();
-                    single.Id = tmp1;
+                    single.Id = source.ReadInt32();
                     continue;
                 case 2:
                     if (single == null)
                     {
                         ProtoReader.NoteObject(single = new TiledObjectMetaData(), source);
                     }
-                    int  tmp2 = source.ReadInt32();
-                    single.Ratio = tmp2;
+                    single.Ratio = source.ReadInt32();
                     continue;
                 case 3:
                     if (single == null)
@@ -938,13 +906,10 @@ public sealed class LevelDataMetaSerializer : TypeModel
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
-					        List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp3c = tmp3;
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp3d;
         					var tokenId3 = ProtoReader.StartSubItem(source);
-        					tmp3d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
+        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp3d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
         					ProtoReader.EndSubItem(tokenId3, source);
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp3a = tmp3d;
-					        tmp3c.Add(tmp3a);
+					        tmp3.Add(tmp3d);
 				        } while (source.TryReadFieldHeader(num));
 			        }
                     continue;
@@ -1011,8 +976,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new TutorialMetaData(), source);
                     }
-                    int tmp1 = source.ReadInt32();
-                    single.Level = tmp1;
+                    single.Level = source.ReadInt32();
                     continue;
                 case 2:
                     if (single == null)
