@@ -36,7 +36,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             ThrowUnexpectedSubtype(typeof(CellMetaData), obj.GetType());
         }
         {
-            global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1 = obj.TiledObject;
+            TiledObjectMetaData tmp1 = obj.TiledObject;
             if (tmp1 != null)
             {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
@@ -85,7 +85,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                         // any field may come first.
                         ProtoReader.NoteObject(single = new CellMetaData(), source);
                     }
-                    global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp1 = single.TiledObject;
+                    TiledObjectMetaData tmp1 = single.TiledObject;
                     var tokenId1 = ProtoReader.StartSubItem(source);
                     // The current TiledObject is passed in, so a second occurrence of field 1
                     // merges into the existing object instead of replacing it.
@@ -224,7 +224,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             ProtoWriter.WriteInt32(tmp, dest);
         }
         {
-            List<global::Caravan.Meta.LevelMeta.TiledObjectMetaData> tmp = obj.Items;
+            List<TiledObjectMetaData> tmp = obj.Items;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -239,7 +239,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             }
         }
         {
-            List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp = obj.Conditions;
+            List<MapFieldEntry> tmp = obj.Conditions;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -338,11 +338,11 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.TiledObjectMetaData> tmp5 = single.Items;
+                    List<TiledObjectMetaData> tmp5 = single.Items;
 
                     if (tmp5 == null) 
                     { 
-                        tmp5 = new List<global::Caravan.Meta.LevelMeta.TiledObjectMetaData>(); 
+                        tmp5 = new List<TiledObjectMetaData>(); 
                     }
                     {
 				        /* append zero or more new values */
@@ -356,7 +356,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
         					var tokenId5 = ProtoReader.StartSubItem(source);
         					// Null is passed so each element is a fresh instance instead of
         					// merging into a previous one.
-        					global::Caravan.Meta.LevelMeta.TiledObjectMetaData tmp5d = Read((global::Caravan.Meta.LevelMeta.TiledObjectMetaData)null, source);
+        					TiledObjectMetaData tmp5d = Read((TiledObjectMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId5, source);
 					        tmp5.Add(tmp5d);
 				        } while (source.TryReadFieldHeader(num));
@@ -367,18 +367,18 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new GroupMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp6 = single.Conditions;
+                    List<MapFieldEntry> tmp6 = single.Conditions;
 
                     if (tmp6 == null) 
                     { 
-                        tmp6 = new List<global::Caravan.Meta.LevelMeta.MapFieldEntry>(); 
+                        tmp6 = new List<MapFieldEntry>(); 
                     }
                     {
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
         					var tokenId6 = ProtoReader.StartSubItem(source);
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp6d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
+        					MapFieldEntry tmp6d = Read((MapFieldEntry)null, source);
         					ProtoReader.EndSubItem(tokenId6, source);
 					        tmp6.Add(tmp6d);
 				        } while (source.TryReadFieldHeader(num));
@@ -492,7 +492,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             ProtoWriter.WriteInt32(tmp, dest);
         }
         {
-            List<global::Caravan.Meta.LevelMeta.GoalMetaData> tmp = obj.GoalList;
+            List<GoalMetaData> tmp = obj.GoalList;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -507,7 +507,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             }
         }
         {
-            List<global::Caravan.Meta.LevelMeta.CellMetaData> tmp = obj.CellList;
+            List<CellMetaData> tmp = obj.CellList;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -520,7 +520,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
             }
         }
         {
-            List<global::Caravan.Meta.LevelMeta.GroupMetaData> tmp = obj.GroupList;
+            List<GroupMetaData> tmp = obj.GroupList;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -548,7 +548,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
         {
             // A null Tutorial writes nothing, and the reader then leaves the Tutorial property as
             // it was.
-            global::Caravan.Meta.LevelMeta.TutorialMetaData tmp = obj.Tutorial;
+            TutorialMetaData tmp = obj.Tutorial;
             if (tmp != null)
             {
                 ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
@@ -616,18 +616,18 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.GoalMetaData> tmp5 = single.GoalList;
+                    List<GoalMetaData> tmp5 = single.GoalList;
 
                     if (tmp5 == null) 
                     { 
-                        tmp5 = new List<global::Caravan.Meta.LevelMeta.GoalMetaData>(); 
+                        tmp5 = new List<GoalMetaData>(); 
                     }
                     {
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
         					var tokenId5 = ProtoReader.StartSubItem(source);
-        					global::Caravan.Meta.LevelMeta.GoalMetaData tmp5d = Read((global::Caravan.Meta.LevelMeta.GoalMetaData)null, source);
+        					GoalMetaData tmp5d = Read((GoalMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId5, source);
 					        tmp5.Add(tmp5d);
 				        } while (source.TryReadFieldHeader(num));
@@ -638,18 +638,18 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.CellMetaData> tmp6 = single.CellList;
+                    List<CellMetaData> tmp6 = single.CellList;
 
                     if (tmp6 == null) 
                     { 
-                        tmp6 = new List<global::Caravan.Meta.LevelMeta.CellMetaData>(); 
+                        tmp6 = new List<CellMetaData>(); 
                     }
                     {
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
         					var tokenId6 = ProtoReader.StartSubItem(source);
-        					global::Caravan.Meta.LevelMeta.CellMetaData tmp6d = Read((global::Caravan.Meta.LevelMeta.CellMetaData)null, source);
+        					CellMetaData tmp6d = Read((CellMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId6, source);
 					        tmp6.Add(tmp6d);
 				        } while (source.TryReadFieldHeader(num));
@@ -660,18 +660,18 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.GroupMetaData> tmp7 = single.GroupList;
+                    List<GroupMetaData> tmp7 = single.GroupList;
 
                     if (tmp7 == null) 
                     { 
-                        tmp7 = new List<global::Caravan.Meta.LevelMeta.GroupMetaData>(); 
+                        tmp7 = new List<GroupMetaData>(); 
                     }
                     {
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
         					var tokenId7 = ProtoReader.StartSubItem(source);
-        					global::Caravan.Meta.LevelMeta.GroupMetaData tmp7d = Read((global::Caravan.Meta.LevelMeta.GroupMetaData)null, source);
+        					GroupMetaData tmp7d = Read((GroupMetaData)null, source);
         					ProtoReader.EndSubItem(tokenId7, source);
 					        tmp7.Add(tmp7d);
 				        } while (source.TryReadFieldHeader(num));
@@ -712,7 +712,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new LevelMetaData(), source);
                     }
-                    global::Caravan.Meta.LevelMeta.TutorialMetaData tmp9 = single.Tutorial;
+                    TutorialMetaData tmp9 = single.Tutorial;
                     var tokenId9 = ProtoReader.StartSubItem(source);
                     // The existing Tutorial is passed in, so a repeated field 9 merges into it.
                     tmp9 = Read(tmp9, source);
@@ -856,7 +856,7 @@ public sealed class LevelDataMetaSerializer : TypeModel
         }
         {
             // Properties are nested MapFieldEntry messages under field 3, one header per entry.
-            List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp = obj.Properties;
+            List<MapFieldEntry> tmp = obj.Properties;
             if (tmp != null)
             {
                 foreach (var tmp1 in tmp)
@@ -896,18 +896,18 @@ public sealed class LevelDataMetaSerializer : TypeModel
                     {
                         ProtoReader.NoteObject(single = new TiledObjectMetaData(), source);
                     }
-                    List<global::Caravan.Meta.LevelMeta.MapFieldEntry> tmp3 = single.Properties;
+                    List<MapFieldEntry> tmp3 = single.Properties;
 
                     if (tmp3 == null) 
                     { 
-                        tmp3 = new List<global::Caravan.Meta.LevelMeta.MapFieldEntry>(); 
+                        tmp3 = new List<MapFieldEntry>(); 
                     }
                     {
 				        /* append zero or more new values */
         				num = source.FieldNumber;
         				do {
         					var tokenId3 = ProtoReader.StartSubItem(source);
-        					global::Caravan.Meta.LevelMeta.MapFieldEntry tmp3d = Read((global::Caravan.Meta.LevelMeta.MapFieldEntry)null, source);
+        					MapFieldEntry tmp3d = Read((MapFieldEntry)null, source);
         					ProtoReader.EndSubItem(tokenId3, source);
 					        tmp3.Add(tmp3d);
 				        } while (source.TryReadFieldHeader(num));
